@@ -5,7 +5,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class NPCThinkDialog : MonoBehaviour
+public class NPCThinkDialog : Dialog
 {
     [Header("References")] [SerializeField]
     public BuyerNPC npc;
@@ -47,12 +47,12 @@ public class NPCThinkDialog : MonoBehaviour
         UnsubscribeEvents();
     }
 
-    public void Show()
+    public override void Show()
     {
         gameObject.SetActive(true);
     }
 
-    public void Hide()
+    public override void Hide()
     {
         TweenScaleExit();
     }
@@ -81,6 +81,7 @@ public class NPCThinkDialog : MonoBehaviour
     {
         var column = dialogEntries.Find(x => x.Item.Equals(buyedItem));
         column.Hide();
+        dialogEntries.Remove(column);
     }
 
     private Tween TweenScaleEnter()

@@ -1,0 +1,7 @@
+/// <summary>
+/// What the day has earned.
+/// </summary>
+public class Score
+{
+    public int Money { get; set; }
+}
