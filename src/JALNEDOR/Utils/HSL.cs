@@ -14,14 +14,14 @@ namespace JALNEDOR.Utils
 
         public static HSL FromColor(Color color)
         {
-            float max = Math.Max(color.r, Math.Max(color.g, color.b));
-            float min = Math.Min(color.r, Math.Min(color.g, color.b));
-            float lightness = (max + min) / 2;
+            HSV hsv = HSV.FromColor(color);
+            float min = hsv.v * (1 - hsv.s);
+            float lightness = (hsv.v + min) / 2;
 
             return new HSL
             {
-                h = HSV.FromColor(color).h,
-                s = max == min ? 0 : (max - min) / (1 - Math.Abs(2 * lightness - 1)),
+                h = hsv.h,
+                s = hsv.v == min ? 0 : (hsv.v - min) / (1 - Math.Abs(2 * lightness - 1)),
                 l = lightness
             };
         }
