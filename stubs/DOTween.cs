@@ -46,8 +46,9 @@ public class Tween
 
     internal virtual void Apply(float time)
     {
-        float t = duration > 0 ? Mathf.Clamp01(time / duration) - 1 : 0;
-        apply?.Invoke(ease == Ease.OutBack ? 1 + 2.70158f * t * t * t + 1.70158f * t * t : t + 1);
+        // u is the progress less one, as OutBack's curve is written: 1 + 2.70158u³ + 1.70158u².
+        float u = duration > 0 ? Mathf.Clamp01(time / duration) - 1 : 0;
+        apply?.Invoke(ease == Ease.OutBack ? 1 + 2.70158f * u * u * u + 1.70158f * u * u : u + 1);
     }
 }
 
