@@ -17,6 +17,13 @@ public class NPCThinkDialog : Dialog
 
     private Vector3 startPosition;
     private float offset;
+    private Vector3 scale;
+
+    private void Awake()
+    {
+        // The authored scale, read before any scale tween, so the bubble grows back to it after Hide.
+        scale = transform.localScale;
+    }
 
     private void Start()
     {
@@ -59,6 +66,11 @@ public class NPCThinkDialog : Dialog
 
     private void SetupDialog()
     {
+        foreach (var oldEntry in dialogEntries)
+        {
+            Destroy(oldEntry.gameObject);
+        }
+        dialogEntries.Clear();
         foreach (var product in npc.CurrentOrder.products)
         {
             var newEntry = Instantiate(dialogEntryPrefab, dialogEntryRoot);
@@ -86,8 +98,6 @@ public class NPCThinkDialog : Dialog
 
     private Tween TweenScaleEnter()
     {
-        Vector3 scale = transform.localScale;
-        // The current scale is read before zeroing, so the bubble grows back to its authored size.
         transform.localScale = Vector3.zero;
         return transform.DOScale(scale, 0.5f).SetEase(Ease.OutBack);
     }

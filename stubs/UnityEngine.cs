@@ -30,6 +30,13 @@ public class Object
         copy.SetActive(original.gameObject.activeSelf);
         return (T)map[original];
     }
+
+    /// <summary>At once, not at the end of the frame.</summary>
+    public static void Destroy(GameObject gameObject)
+    {
+        gameObject.SetActive(false);
+        StandIn.world.Remove(gameObject);
+    }
 }
 
 public class GameObject : Object

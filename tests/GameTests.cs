@@ -44,7 +44,8 @@ public class GameTests : SceneTest
         dialog.Show();
         StandIn.Frame(1.5f);
 
-        var entries = ((List<NPCThinkDialogEntry>)typeof(NPCThinkDialog).GetField("dialogEntries", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).ToArray();
+        var dialogEntries = (List<NPCThinkDialogEntry>)typeof(NPCThinkDialog).GetField("dialogEntries", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+        var entries = dialogEntries.ToArray();
         Assert.Equal(3, entries.Length);
         Assert.All(entries, e => Assert.Equal(1f, e.transform.localScale.x));
         Assert.Equal(0.85f, patience.fillAmount, 3);
@@ -63,6 +64,13 @@ public class GameTests : SceneTest
         npc.BuyItem(apple);
         StandIn.Frame(0.3f);
         Assert.Equal(1f, entries[2].transform.localScale.x);
+
+        // Shown again: grown back to full size, and the entry bought meanwhile is gone.
+        dialog.Show();
+        StandIn.Frame(1f);
+        Assert.Equal(1f, dialog.transform.localScale.x);
+        Assert.Empty(dialogEntries);
+        Assert.False(entries[2].gameObject.activeSelf);
     }
 
     [Fact]
