@@ -89,11 +89,11 @@ public class NPCThinkDialog : Dialog
         npc.OnBuyItem -= OnBuyItem;
     }
 
-    private void OnBuyItem(Item buyedItem)
+    private void OnBuyItem(Item boughtItem)
     {
-        var column = dialogEntries.Find(x => x.Item.Equals(buyedItem));
-        column.Hide();
-        dialogEntries.Remove(column);
+        var entry = dialogEntries.Find(x => x.Item.Equals(boughtItem));
+        entry.Hide();
+        dialogEntries.Remove(entry);
     }
 
     private Tween TweenScaleEnter()
