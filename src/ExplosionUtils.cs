@@ -13,12 +13,11 @@ public static class ExplosionUtils
         sequence.AppendInterval(delay);
         sequence.AppendCallback(() =>
         {
-            Rigidbody rigidbody;
             var hitColliders = Physics.OverlapSphere(explosionPosition, explosionRadius);
             foreach (var col in hitColliders)
             {
                 // A body with several colliders in range gets the force once per collider.
-                rigidbody = col.GetComponent<Rigidbody>();
+                var rigidbody = col.GetComponent<Rigidbody>();
                 if (rigidbody != null)
                     rigidbody.AddExplosionForce(explosionForce, explosionPosition, explosionRadius);
             }
